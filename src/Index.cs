@@ -113,7 +113,7 @@ namespace BrariVan.Deployment.Database.BOM
 			_indexColumns = new List<IndexColumn>();
 
 			// SQL server only supports a default non-clustered option and we must explicitly state in metadata
-			if (ClusterOption == ClusterOption.Default && TargetDBMS == Common.TargetDBMS.MsSql)
+			if (ClusterOption == ClusterOption.NA && TargetDBMS == Common.TargetDBMS.MSSQLServer)
 				ClusterOption = ClusterOption.NONCLUSTERED;
 		}
 
