@@ -1,5 +1,4 @@
 using System.Linq;
-using BrariVan.Deployment.Common;
 using Xunit;
 
 namespace BrariVan.Deployment.Database.BOM.Tests
