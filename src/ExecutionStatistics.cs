@@ -110,10 +110,8 @@ namespace BrariVan.Deployment.Database.BOM
 			sb.AppendLine();
 
 			if (CommandCount > 0)
-				sb.AppendFormat("-- CommandCount: {0}", CommandCount);
+				sb.AppendFormat("-- CommandCount: {0}\r\n", CommandCount);
 
-			// With commands present, "ok" follows the count on the same line, since AppendFormat
-			// adds no line break.
 			if (ErrorCount == 0)
 				sb.AppendLine("-- ok");
 			else

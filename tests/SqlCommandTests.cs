@@ -81,7 +81,7 @@ namespace BrariVan.Deployment.Database.BOM.Tests
             command.AddError("50001", "bang", "details");
             command.StopClock(16, 2);
 
-            Assert.Equal("select CurlyBrace0" + nl + nl + "-- CommandCount: 1-- ResultCode: 16, ErrorCount=2"
+            Assert.Equal("select CurlyBrace0" + nl + nl + "-- CommandCount: 1\r\n-- ResultCode: 16, ErrorCount=2"
                 + "\r\n-- Error 0: Code=50000 Mess=boom\r\n-- Error 1: Code=50001 Mess=bang", command.CreateLogEntry());
         }
 
