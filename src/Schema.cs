@@ -58,15 +58,13 @@ namespace BrariVan.Deployment.Database.BOM
 
 
 		#region Initialization Routines
-		/// <summary>
-		/// Sequences is not created here, so it stays null unless it is set.
-		/// </summary>
 		private void Init()
 		{
 			Tables = (new TableCollection());
 			Views = (new ViewCollection());
 			Procedures = (new ProcedureCollection());
 			Functions = (new FunctionCollection());
+			Sequences = (new SequenceCollection());
 		}
 		#endregion
 

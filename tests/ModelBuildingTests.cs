@@ -17,6 +17,8 @@ namespace BrariVan.Deployment.Database.BOM.Tests
             View view = schema.AddView("V_Customer", "select 1");
             Procedure procedure = schema.AddProcedure("pCustomer", "exec 1");
             Function function = schema.AddFunction("fCustomer", "return 1");
+            Sequence sequence = new Sequence("Sales", "sCustomer");
+            schema.Sequences.Add(sequence);
             Role role = new Role("Reader");
             model.Roles.Add(role);
             User user = new User("App");
@@ -30,6 +32,7 @@ namespace BrariVan.Deployment.Database.BOM.Tests
             Assert.Same(view, schema.Views["V_Customer"]);
             Assert.Same(procedure, schema.Procedures["pCustomer"]);
             Assert.Same(function, schema.Functions["fCustomer"]);
+            Assert.Same(sequence, schema.Sequences["sCustomer"]);
             Assert.Equal("<Table>Sales.Customer", table.GetKey());
             Assert.Equal("<View>Sales.V_Customer", view.GetKey());
             Assert.Equal("<StoredProcedure>Sales.pCustomer", procedure.GetKey());

@@ -20,7 +20,7 @@ namespace BrariVan.Deployment.Database.BOM.Tests
         /// </summary>
         private static string WithoutEmptyLists(string xml)
         {
-            return Regex.Replace(xml, @"\s*<(ObjectLevelGrants|Sequences) />", string.Empty);
+            return Regex.Replace(xml, @"\s*<ObjectLevelGrants />", string.Empty);
         }
 
         [Fact]
