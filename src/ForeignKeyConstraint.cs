@@ -20,14 +20,14 @@ namespace BrariVan.Deployment.Database.BOM
         #endregion
 
 
-        #region -- cosolidated
-        TableOwnedMetadataIdentification index;
+        #region Key Members
+        TableOwnedMetadataIdentification _index;
         TableOwnedMetadataIdentification _referencesConstraint;
         List<ForeignKeyColumn> _columns;
         #endregion
 
-        #region pb
-        public TableOwnedMetadataIdentification Index { get { return this.index; } set { this.index = value; } }
+        #region Key Properties
+        public TableOwnedMetadataIdentification Index { get { return this._index; } set { this._index = value; } }
         public TableOwnedMetadataIdentification ReferencesConstraint { get { return _referencesConstraint; } set { _referencesConstraint = value; } }
         public List<ForeignKeyColumn> Columns { get { return _columns; } set { _columns = value; } }
         #endregion
