@@ -84,12 +84,12 @@ namespace BrariVan.Deployment.Database.BOM
 
         public ColumnDefaultConstraint AddDefaultConstraint(string defaultVal, string constraintName)
         {
-            ColumnDefaultConstraint idx = new ColumnDefaultConstraint(this, defaultVal, constraintName);
+            ColumnDefaultConstraint defaultConstraint = new ColumnDefaultConstraint(this, defaultVal, constraintName);
             // Marked explicit because the caller supplies the constraint name.
-            idx.HasExplicitName = true;
+            defaultConstraint.HasExplicitName = true;
             // Replaces any earlier default on this column.
-            this.DefaultConstraint = idx;
-            return idx;
+            this.DefaultConstraint = defaultConstraint;
+            return defaultConstraint;
         }
     }
 }
