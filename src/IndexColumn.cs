@@ -52,13 +52,13 @@ namespace BrariVan.Deployment.Database.BOM
 
 
 		/// <summary>
-		/// Constructs an IndexColumn by indentifying the column name
+		/// Constructs an IndexColumn by identifying the column
 		/// </summary>
-		/// <param name="columnName">The column name to be indexed</param>
-		public IndexColumn(TableOwnedMetadataIdentification columnName)
+		/// <param name="columnIdentification">The identification of the column to be indexed</param>
+		public IndexColumn(TableOwnedMetadataIdentification columnIdentification)
 		{
 			// Keeps the reference passed in; Index.AddColumn passes a clone.
-			ColumnIdentification = columnName;
+			ColumnIdentification = columnIdentification;
 		}
 	}
 }
