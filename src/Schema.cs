@@ -60,11 +60,11 @@ namespace BrariVan.Deployment.Database.BOM
 		#region Initialization Routines
 		private void Init()
 		{
-			Tables = (new TableCollection());
-			Views = (new ViewCollection());
-			Procedures = (new ProcedureCollection());
-			Functions = (new FunctionCollection());
-			Sequences = (new SequenceCollection());
+			Tables = new TableCollection();
+			Views = new ViewCollection();
+			Procedures = new ProcedureCollection();
+			Functions = new FunctionCollection();
+			Sequences = new SequenceCollection();
 		}
 		#endregion
 
