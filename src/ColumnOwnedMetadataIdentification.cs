@@ -21,8 +21,7 @@ namespace BrariVan.Deployment.Database.BOM
         /// </summary>
         public override string ToString()  {
 
-            string s=  "<{0}>{1}.{2}.{3}.{4}";
-            return String.Format(s, this.MetadataType, this.OwnerSchemaName, this.OwnerTableName, this.OwnerColumnName, this.Name);
+            return String.Format("<{0}>{1}.{2}.{3}.{4}", this.MetadataType, this.OwnerSchemaName, this.OwnerTableName, this.OwnerColumnName, this.Name);
             
         }
 

@@ -20,8 +20,7 @@ namespace BrariVan.Deployment.Database.BOM
 
         public override string ToString()  {
 
-            string s=  "<{0}>{1}.{2}.{3}.{4}";
-            return String.Format(s, this.MetadataType, this.OwnerSchemaName, this.OwnerTableName, this.OwnerConstraintName, this.Name);
+            return String.Format("<{0}>{1}.{2}.{3}.{4}", this.MetadataType, this.OwnerSchemaName, this.OwnerTableName, this.OwnerConstraintName, this.Name);
             
         }
 
